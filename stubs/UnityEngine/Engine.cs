@@ -23,7 +23,7 @@ namespace UnityEngine
         static readonly List<Invoke> invokes = new List<Invoke>();
         static readonly List<(Object obj, double due)> timedDestroys = new List<(Object, double)>();
         static readonly List<Object> endOfFrame = new List<Object>();
-        static List<(Collider2D, Collider2D)> touching = new List<(Collider2D, Collider2D)>();
+        static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static string pendingScene;
         static double time;
         internal static bool loading;
@@ -223,29 +223,29 @@ namespace UnityEngine
         static void Triggers()
         {
             var colliders = Colliders().ToList();
-            var boxes = colliders.Select(c => c.Box()).ToList();
-            var now = new List<(Collider2D, Collider2D)>();
-            for (int i = 0; i < colliders.Count; i++)
+            var boxes = colliders.Select(c => c.Box()).ToArray();
+            var now = new HashSet<(Collider2D, Collider2D)>();
+            // Sweep along x: only boxes that start before this one ends can meet it.
+            var order = Enumerable.Range(0, boxes.Length).OrderBy(i => boxes[i].minX).ToArray();
+            for (int a = 0; a < order.Length; a++)
             {
-                var a = boxes[i];
-                for (int j = i + 1; j < colliders.Count; j++)
+                int i = order[a];
+                for (int b = a + 1; b < order.Length && boxes[order[b]].minX < boxes[i].maxX; b++)
                 {
-                    var b = boxes[j];
-                    if (a.minX < b.maxX && b.minX < a.maxX && a.minY < b.maxY && b.minY < a.maxY && colliders[i].gameObject != colliders[j].gameObject)
+                    int j = order[b];
+                    if (boxes[i].minY < boxes[j].maxY && boxes[j].minY < boxes[i].maxY && colliders[i].gameObject != colliders[j].gameObject)
                     {
-                        now.Add((colliders[i], colliders[j]));
+                        now.Add(i < j ? (colliders[i], colliders[j]) : (colliders[j], colliders[i]));
                     }
                 }
             }
             var before = touching;
             touching = now;
-            var nowSet = now.ToHashSet();
-            var beforeSet = before.ToHashSet();
-            foreach (var pair in before.Where(p => !nowSet.Contains(p)))
+            foreach (var pair in before.Where(p => !now.Contains(p)))
             {
                 Tell(pair.Item1, pair.Item2, "OnTriggerExit2D");
             }
-            foreach (var pair in now.Where(p => !beforeSet.Contains(p)))
+            foreach (var pair in now.Where(p => !before.Contains(p)))
             {
                 Tell(pair.Item1, pair.Item2, "OnTriggerEnter2D");
             }
@@ -283,7 +283,7 @@ namespace UnityEngine
             {
                 methods[key] = info = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             }
-            info?.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args.Length == 0 ? null : args, null);
+            info?.Invoke(target, args.Length == 0 ? null : args);
         }
     }
 }
