@@ -35,20 +35,21 @@ var keyNames = new Dictionary<string, KeyCode>
 };
 const float dt = 1f / 60f;
 var held = new List<(KeyCode key, float until)>();
-int next = 0, beat = 0;
+int next = 0, beat = 0, played = 0;
 float now = 0f, beatStart = 0f;
 string state = null;
+Vector3 peak = default;
 
 Fase1.Register(bpm, drums);
 SceneManager.LoadScene("Fase1");
 while (true)
 {
-    // Each input line waits for its beat on the scene's clock, and its fraction of a beat after it.
-    while (next < lines.Length && beat > 0)
+    // Each input line waits for its beat, counted across restarts, and its fraction of a beat after it.
+    while (next < lines.Length && played > 0)
     {
         string[] words = lines[next].Split(' ', StringSplitOptions.RemoveEmptyEntries);
         double at = double.Parse(words[0]);
-        if (beat < Math.Floor(at) || beat == Math.Floor(at) && now - beatStart < (at - Math.Floor(at)) * Fase1.Ritmo.crotchet - 1e-4)
+        if (played < Math.Floor(at) || played == Math.Floor(at) && now - beatStart < (at - Math.Floor(at)) * Fase1.Ritmo.crotchet - 1e-4)
         {
             break;
         }
@@ -66,28 +67,34 @@ while (true)
     Engine.Frame(dt, held.Select(h => h.key).ToArray());
     now += dt;
 
+    // The scenery scale is shown at its furthest from 1 during the beat.
+    var scale = Fase1.Scenery[0].transform.localScale;
+    if (Math.Abs(scale.x - 1f) + Math.Abs(scale.y - 1f) > Math.Abs(peak.x - 1f) + Math.Abs(peak.y - 1f))
+    {
+        peak = scale;
+    }
     if (Fase1.Ritmo.beatCount != beat)
     {
         if (beat > 0)
         {
             Console.WriteLine(state);
         }
-        if (beat >= beats)
+        beat = Fase1.Ritmo.beatCount;
+        if (beat > 0 && ++played > beats)
         {
             return 0;
         }
-        beat = Fase1.Ritmo.beatCount;
         beatStart = now;
+        peak = scale;
     }
-    state = State();
+    state = State(peak);
 }
 
 // The line for a beat, read from the scene as it stands at the beat's end.
-static string State()
+static string State(Vector3 scale)
 {
     var p = Fase1.Player ? Fase1.Player.transform.position : default;
     string player = Fase1.Player ? $"{Math.Round(p.x)},{Math.Round(p.y)}" : "gone";
-    var scale = Fase1.Scenery[0].transform.localScale;
     var attacks = GameObject.FindGameObjectsWithTag("Enemy").Where(o => o.name.EndsWith("(Clone)")).GroupBy(o => o.name).Select(g => $"{g.Key} x{g.Count()}");
     return $"beat {Fase1.BeatCount.text} | {Fase1.Fps.text} | player {player} | hearts {Fase1.Hearts.Count(h => h.activeSelf)}"
         + $" | dash {(Fase1.DashUI.activeSelf ? "ready" : "off")} | marker {(Fase1.BeatMarker.activeSelf ? "on" : "off")}"
