@@ -185,6 +185,16 @@ public class BossController : MonoBehaviour
             }
         }
 
+        // Pulse attack: pulse one, then pulse two when Pulso1 hands off.
+        if(ritm.beatCount == 28)
+        {
+            if(ritm.timerForBumbo > 0f || ritm.timerForCaixa > 0f)
+            {
+                CastingSkill1();
+                Skill1.starter1 = true;
+            }
+        }
+
         // Axis strikes. Skill2 clears casting2 after one use, but the window is open for several
         // frames, so its own cooldown limits repeats.
         if(ritm.beatCount == 41)
