@@ -95,13 +95,14 @@ static string State(Vector3 scale)
 {
     var p = Fase1.Player ? Fase1.Player.transform.position : default;
     string player = Fase1.Player ? $"{Math.Round(p.x)},{Math.Round(p.y)}" : "gone";
+    string facing = Fase1.Player ? (Fase1.Player.GetComponent<SpriteRenderer>().flipX ? "left" : "right") : "gone";
     var attacks = GameObject.FindGameObjectsWithTag("Enemy").Where(o => o.name.EndsWith("(Clone)")).GroupBy(o => o.name).Select(g => $"{g.Key} x{g.Count()}");
-    return $"beat {Fase1.BeatCount.text} | {Fase1.Fps.text} | player {player} | hearts {Fase1.Hearts.Count(h => h.activeSelf)}"
+    return $"beat {Fase1.BeatCount.text} | {Fase1.Fps.text} | player {player} | facing {facing} | hearts {Fase1.Hearts.Count(h => h.activeSelf)}"
         + $" | dash {(Fase1.DashUI.activeSelf ? "ready" : "off")} | marker {(Fase1.BeatMarker.activeSelf ? "on" : "off")}"
         + $" | scale {scale.x:0.00} {scale.y:0.00} | attacks {string.Join(", ", attacks.DefaultIfEmpty("none"))}"
         + $" | pulse1 {On(Fase1.Pulso1)} pulse2 {On(Fase1.Pulso2)}"
         + $" | super laser {Fase1.Skill7.transform.rotation.eulerAngles.z:0} {(Fase1.SuperLaser.activeSelf ? "shown" : "hidden")}"
-        + $" | light {(Fase1.Light.activeSelf ? "on" : "off")} | game over {(Fase1.GameOver.activeSelf ? "shown" : "hidden")}";
+        + $" | music {(Fase1.Music.activeSelf ? "on" : "off")} | light {(Fase1.Light.activeSelf ? "on" : "off")} | game over {(Fase1.GameOver.activeSelf ? "shown" : "hidden")}";
 }
 
 static string On(GameObject pulse)
