@@ -64,8 +64,6 @@ public class PlayerController : MonoBehaviour
         if (dash == true)
         {
             moveSpeed = 10f;
-            // Play is called every frame of the dash, so the sound restarts each frame.
-            effectDash.Play();
             anim.SetBool("dash", true);
             anim.SetBool("isMoving", false);
             timeToDash += Time.deltaTime;
@@ -177,6 +175,7 @@ public class PlayerController : MonoBehaviour
         {
             dash = true;
             colliderPlayer.enabled = false;
+            effectDash.Play();
         }
     }
 

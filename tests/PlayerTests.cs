@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -43,10 +45,17 @@ public class PlayerTests
     {
         Play.Load();
         var collider = Fase1.Player.GetComponent<Collider2D>();
+        // A dash sound that is silent for its first 0.2 s: heard at 0.5 s only if it plays on.
+        var sound = AudioClip.Create("dash", 48000, 1, 48000, false);
+        sound.SetData(Enumerable.Repeat(1f, 38400).ToArray(), 9600);
+        var effectDash = (AudioSource)typeof(PlayerController).GetField("effectDash", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Fase1.Player.GetComponent<PlayerController>());
+        effectDash.clip = sound;
         Play.ToBeat(2);
         Play.Frames(1, KeyCode.Space);
         Assert.False(collider.enabled);
-        Play.Seconds(0.95f);
+        Play.Seconds(0.5f);
+        Assert.True(effectDash.GetSpectrumData(64, 0, FFTWindow.BlackmanHarris)[0] > 0f);
+        Play.Seconds(0.45f);
         Assert.False(collider.enabled);
         Assert.True(Fase1.DashUI.activeSelf);
         Play.Seconds(0.1f);
