@@ -19,7 +19,7 @@ public class AtaqueUnico : MonoBehaviour
     [SerializeField] private bool ativou;
     public SpriteRenderer sr;
     Ritmo rt;
-    BossController beatA;
+    BossController boss;
 
     void Start()
     {
@@ -29,7 +29,7 @@ public class AtaqueUnico : MonoBehaviour
         timerColliderPedraAtivo = 0f;
         sr = GetComponent<SpriteRenderer>();
         rt = FindObjectOfType<Ritmo>();
-        beatA = FindObjectOfType<BossController>();
+        boss = FindObjectOfType<BossController>();
         starter = true;
     }
 
@@ -45,7 +45,7 @@ public class AtaqueUnico : MonoBehaviour
         {
             ativou = true;
             // The hit lands only while a drum timer is running on that exact beat.
-            if (rt.beatCount == beatA.beatParaAtivar + 2)
+            if (rt.beatCount == boss.beatParaAtivar + 2)
             {
                 if(rt.timerForBumbo > 0f || rt.timerForCaixa > 0)
                 {
